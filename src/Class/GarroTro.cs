@@ -1234,7 +1234,7 @@ namespace nsGarroTro
 		}
 		public bool DrawString( float fPointX, float fPointY, string szData, TypFont FontType, int iType, Graphics gGraphics)
 		{
-			return DrawString(fPointX, fPointY, szData, FontType, iType, 0, gGraphics);
+			return DrawString(fPointX, fPointY, szData, FontType, iType, 0F, gGraphics);
 		}
 		public bool DrawString( float fPointX, float fPointY, string szData, TypFont FontType, int iType, float fAngle, Graphics gGraphics)
 		{
