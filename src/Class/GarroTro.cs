@@ -1190,8 +1190,8 @@ namespace nsGarroTro
 			bool blRet	= false;
 			float fStartX = 0, fStartY = 0, fEndX = 0, fEndY = 0;
 
-			ConvertPicXY(dStartX, dStartY, ref fStartX, ref fStartY);
-			ConvertPicXY(dEndX, dEndY, ref fEndX, ref fEndY);
+			ConvertPicXY(dStartX, dStartY, ref fStartX, ref fStartY, iIndex);
+			ConvertPicXY(dEndX, dEndY, ref fEndX, ref fEndY, iIndex);
 			blRet = DrawLineDash( fStartX, fStartY, fEndX, fEndY, clLineColor, fWidth, gGraphics);
 			return blRet;
 		}
@@ -3792,7 +3792,7 @@ namespace nsGarroTro
 			if (m_aGraphPointData.Count >= 1)								//データがあるか？
 			{
 				iCnt2						= m_aGraphPointData[iIndex].Count;
-				for ( iCol = 0; iCol < iCnt2 - 1; iCol ++)
+				for ( iCol = 0; iCol < iCnt2; iCol ++)
 				{
 					dX2						= m_aGraphPointData[iIndex].X[iCol];
 					dY2						= m_aGraphPointData[iIndex].Y[iCol];

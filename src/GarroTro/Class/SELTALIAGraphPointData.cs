@@ -274,7 +274,7 @@ public eLINETYPE LineType
            int iExec = 0;
 
 
-           if (m_iCount > 1)
+           if (m_iCount > 0)
            {
                iExec = Add(dPointX, dPointY, PREVLINE_CONNECT);
            }
@@ -368,6 +368,10 @@ public int Add(double dPointX, double dPointY, bool blPrevLine)
             m_ablPrevLine.Insert(iIndex, blPrevLine);
 
                m_iCount++;
+          }
+          else if (iIndex >= m_iCount)
+          {
+              iResult = Add(dPointX, dPointY, blPrevLine);
           }
           return (iResult);
     }
