@@ -135,10 +135,61 @@ namespace nsGarroTro
                 int iCheckArea1 = nsSELTALIAMath.SELTALIAMath.CheckRectangleArea((double)iX0 , (double)iY0 , (double)m_iClipX0 , (double)m_iClipY0 , (double)m_iClipX1 , (double)m_iClipY1 );
                 int iCheckArea2 = nsSELTALIAMath.SELTALIAMath.CheckRectangleArea((double)iX1 , (double)iY1 , (double)m_iClipX0 , (double)m_iClipY0 , (double)m_iClipX1 , (double)m_iClipY1 );
 
+                // 矩形の外に出る部分が無ければ、線分の端点そのまま
+                m_dCalcX0 = iX0;
+                m_dCalcY0 = iY0;
+                m_dCalcX1 = iX1;
+                m_dCalcY1 = iY1;
                 if ((iCheckArea1 != 0) || (iCheckArea2 != 0))
                 {
-                    if (iCheckArea1 != 0)
+                    double dX0 = iX0, dY0 = iY0, dX1 = iX1, dY1 = iY1;
+                    double dX, dY;
+                    int iArea;
+
+                    // 外側の端点を、線分に沿って矩形の辺まで移動する（両端点が同じ側の外なら矩形の中を通らない）
+                    while (((iCheckArea1 != 0) || (iCheckArea2 != 0)) && ((iCheckArea1 & iCheckArea2) == 0))
                     {
+                        iArea = (iCheckArea1 != 0) ? iCheckArea1 : iCheckArea2;
+                        if ((iArea & nsSELTALIAMath.SELTALIAMath.AREA_ABOVE) != 0)
+                        {
+                            dY = Math.Min(m_iClipY0, m_iClipY1);
+                            dX = dX0 + (dX1 - dX0) * (dY - dY0) / (dY1 - dY0);
+                        }
+                        else if ((iArea & nsSELTALIAMath.SELTALIAMath.AREA_BELOW) != 0)
+                        {
+                            dY = Math.Max(m_iClipY0, m_iClipY1);
+                            dX = dX0 + (dX1 - dX0) * (dY - dY0) / (dY1 - dY0);
+                        }
+                        else if ((iArea & nsSELTALIAMath.SELTALIAMath.AREA_LEFT) != 0)
+                        {
+                            dX = Math.Min(m_iClipX0, m_iClipX1);
+                            dY = dY0 + (dY1 - dY0) * (dX - dX0) / (dX1 - dX0);
+                        }
+                        else
+                        {
+                            dX = Math.Max(m_iClipX0, m_iClipX1);
+                            dY = dY0 + (dY1 - dY0) * (dX - dX0) / (dX1 - dX0);
+                        }
+
+                        if (iCheckArea1 != 0)
+                        {
+                            dX0 = dX;
+                            dY0 = dY;
+                            iCheckArea1 = nsSELTALIAMath.SELTALIAMath.CheckRectangleArea(dX0, dY0, m_iClipX0, m_iClipY0, m_iClipX1, m_iClipY1);
+                        }
+                        else
+                        {
+                            dX1 = dX;
+                            dY1 = dY;
+                            iCheckArea2 = nsSELTALIAMath.SELTALIAMath.CheckRectangleArea(dX1, dY1, m_iClipX0, m_iClipY0, m_iClipX1, m_iClipY1);
+                        }
+                    }
+                    if ((iCheckArea1 == 0) && (iCheckArea2 == 0))
+                    {
+                        m_dCalcX0 = dX0;
+                        m_dCalcY0 = dY0;
+                        m_dCalcX1 = dX1;
+                        m_dCalcY1 = dY1;
                     }
                 }
             }
