@@ -3565,7 +3565,7 @@ namespace nsGarroTro
 								DrawRectangle(	fPointX, fPointY, 
 									fPointXX, fPointYY,														
 									clPeriod2, m_aGraphPointData[iIndex].DataLineWidth,  
-									true,
+									false,
 									gGraphics);
 							}
 						}
