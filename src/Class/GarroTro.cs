@@ -355,6 +355,7 @@ namespace nsGarroTro
 				{
 					Pen penFrame			= new Pen(m_FrameData.FrameColor);
 					gGraphics.DrawRectangle(penFrame, m_iRecX, m_iRecY, m_iRecWidth, m_iRecHeight); //描画するグラフ全体の領域を示す外枠
+					penFrame.Dispose();
 					if ( m_FrameData.ScaleVisibleX )				//X軸の目盛り線
 					{
 						blDrawSts = DrawScaleLineX(gGraphics);
@@ -891,6 +892,8 @@ namespace nsGarroTro
 			ClearError();
 			m_aGraphPointData.Clear();
 			m_aGraphPointData.TrimExcess();
+			m_ablLineEnabled.Clear();
+			m_ablLineEnabled.TrimExcess();
 			m_iCount				= 0;					
 			m_blNowDrawing			= false;
 			//Garbage Collector  
@@ -963,6 +966,7 @@ namespace nsGarroTro
 				blRet =  false;
 				SetError("DrawGraph:[DrawLine]"+ex.Message);
 			}
+			penLine.Dispose();
 			m_blNowDrawing = false;
 			return blRet;
 		}
@@ -1107,6 +1111,7 @@ namespace nsGarroTro
 				blRet =  false;
 				SetError("DrawGraph:[DrawLineDash]"+ex.Message);
 			}
+			penLine.Dispose();
 			m_blNowDrawing = false;
 			return blRet;
 		}
@@ -1260,6 +1265,10 @@ namespace nsGarroTro
 				gGraphics.TranslateTransform(fPointX,fPointY);		//基準位置を移動
 				gGraphics.RotateTransform(fAngle);					//画面回転
 				gGraphics.DrawString(szData, ftFont, brushFont, 0, 0, stringform);
+				stringform.Dispose();
+				ftFont.Dispose();
+				ftFont.FontFamily.Dispose();
+				brushFont.Dispose();
 				blRet	= true;
 			}
 			catch(Exception ex)
@@ -1334,6 +1343,10 @@ namespace nsGarroTro
 				szSizeF						= gGraphics.MeasureString(szData, ftFont ,int.MaxValue, stringform);
 				fPointY						-= szSizeF.Height;
 				gGraphics.DrawString(szData, ftFont, brushFont, fPointX, fPointY, stringform);
+				stringform.Dispose();
+				ftFont.Dispose();
+				ftFont.FontFamily.Dispose();
+				brushFont.Dispose();
 			}
 			catch(Exception ex)
 			{
@@ -1404,6 +1417,10 @@ namespace nsGarroTro
 				szSizeF						= gGraphics.MeasureString(szData, ftFont ,int.MaxValue, stringform);
 				fPointY						-= szSizeF.Height/2;
 				gGraphics.DrawString(szData, ftFont, brushFont, fPointX, fPointY, stringform);
+				stringform.Dispose();
+				ftFont.Dispose();
+				ftFont.FontFamily.Dispose();
+				brushFont.Dispose();
 			}
 			catch(Exception ex)
 			{
@@ -1498,6 +1515,10 @@ namespace nsGarroTro
 				}
 
 				gGraphics.DrawString(szData, ftFont, brushFont, fX2, fY2, stringform);
+				stringform.Dispose();
+				ftFont.Dispose();
+				ftFont.FontFamily.Dispose();
+				brushFont.Dispose();
 				blRet						= true;
 			}
 			catch(Exception ex)
@@ -1593,6 +1614,10 @@ namespace nsGarroTro
 				}
 
 				gGraphics.DrawString(szData, ftFont, brushFont, fX2, fY2, stringform);
+				stringform.Dispose();
+				ftFont.Dispose();
+				ftFont.FontFamily.Dispose();
+				brushFont.Dispose();
 				blRet						= true;
 			}
 			catch(Exception ex)
@@ -1681,6 +1706,10 @@ namespace nsGarroTro
 				fY2							= gGraphics.VisibleClipBounds.Bottom - szSizeF.Height;//下寄せにすること
 
 				gGraphics.DrawString(szData, ftFont, brushFont, fX2, fY2, stringform);
+				stringform.Dispose();
+				ftFont.Dispose();
+				ftFont.FontFamily.Dispose();
+				brushFont.Dispose();
 				blRet						= true;
 			}
 			catch(Exception ex)
@@ -1780,6 +1809,10 @@ namespace nsGarroTro
 				gGraphics.TranslateTransform(fX2,fY2);		//基準位置を移動
 				gGraphics.RotateTransform(fAngle);			//画面回転
 				gGraphics.DrawString(szData, ftFont, brushFont, 0, 0, stringform);
+				stringform.Dispose();
+				ftFont.Dispose();
+				ftFont.FontFamily.Dispose();
+				brushFont.Dispose();
 				blRet						= true;
 			}
 			catch(Exception ex)
@@ -1881,6 +1914,10 @@ namespace nsGarroTro
 				gGraphics.TranslateTransform(fX2,fY2);		//基準位置を移動
 				gGraphics.RotateTransform(fAngle);			//画面回転
 				gGraphics.DrawString(szData, ftFont, brushFont, 0, 0, stringform);
+				stringform.Dispose();
+				ftFont.Dispose();
+				ftFont.FontFamily.Dispose();
+				brushFont.Dispose();
 				blRet						= true;
 			}
 			catch(Exception ex)
@@ -2151,6 +2188,7 @@ namespace nsGarroTro
 				SolidBrush brushPointColor = new SolidBrush(clColor);
 				fSizeHalf = fSize / 2;
 				gGraphics.FillPie(brushPointColor, fPointX - fSizeHalf , fPointY - fSizeHalf, fSize, fSize, 0 , POINTANGLE);
+				brushPointColor.Dispose();
 				blRet = true;
 			}
 			catch(Exception ex)
@@ -2264,7 +2302,6 @@ namespace nsGarroTro
 					clColor, 
 					fSize, 
 					gGraphics);
-				blRet = true;
 			}
 			catch(Exception ex)
 			{
@@ -2335,11 +2372,13 @@ namespace nsGarroTro
 				{
 					SolidBrush brushRecColor = new SolidBrush(clColor);
 					gGraphics.FillRectangle(brushRecColor, fX1, fY1, fX2 - fX1, fY2 - fY1);
+					brushRecColor.Dispose();
 				}
 				else
 				{
 					Pen renFrame = new Pen(clColor, fLineWidth);
 					gGraphics.DrawRectangle(renFrame, fX1, fY1, fX2 - fX1, fY2 - fY1);
+					renFrame.Dispose();
 				}
 				blRet = true;
 			}
@@ -2520,7 +2559,7 @@ namespace nsGarroTro
 						fMax = m_iRecX+m_iRecWidth;			//線を描く終点
 						fStart = m_iRecHeight-fVal+m_iRecY;	//線を描く左終点１
 						fEnd = fStart;						//線を書く右終点１
-						for (iCnt = 0; iCnt < iMax; iCnt ++ )		//目盛りの数だけ線を引く
+						for (iCnt = 0; iCnt < iMax && blDrawSts; iCnt ++ )		//目盛りの数だけ線を引く
 						{
 							blDrawSts= DrawLine(fMin, fStart, fMax, fEnd,
 								m_FrameData.FrameColor, 
@@ -2585,6 +2624,7 @@ namespace nsGarroTro
 		public bool DrawScaleLineY(Graphics gGraphics)
 		{
 			bool	blRet			= false;
+			bool	blDrawSts		= true;
 
 			ClearError();
 			try
@@ -2605,9 +2645,9 @@ namespace nsGarroTro
 						fEnd = fStart;						//線を描く左終点
 						fMin = m_iRecY;						//線を描く上始点
 						fMax = m_iRecY+m_iRecHeight;			//線を描く下終點
-						for (iCnt = 0; iCnt < iMax; iCnt ++ )		//目盛りの数だけ線を引く
+						for (iCnt = 0; iCnt < iMax && blDrawSts; iCnt ++ )		//目盛りの数だけ線を引く
 						{
-							DrawLine(fStart, fMin, fEnd, fMax,
+							blDrawSts = DrawLine(fStart, fMin, fEnd, fMax,
 								m_FrameData.FrameColor,
 								m_fScaleLineWidth,
 								gGraphics);
@@ -2617,7 +2657,7 @@ namespace nsGarroTro
 					}
 				}
 
-				blRet = true;
+				blRet = blDrawSts;
 
 			}
 			catch (Exception ex)
@@ -3083,6 +3123,10 @@ namespace nsGarroTro
 		public bool DrawData( int iIndex, Control ctlDraw)
 		{
 			bool blRet = false;
+			if ( ctlDraw == null )
+			{
+				ctlDraw = m_ctlDraw;
+			}
 			using( Graphics g = ctlDraw.CreateGraphics())
 			{
 				blRet = DrawData( iIndex, g);
@@ -3137,6 +3181,7 @@ namespace nsGarroTro
 			int iStart = 0, iEnd = 0, iCnt2 = 0, iCnt3 = 0;
 			int iStartTemp = 0, iEndTemp = 0;
 			bool blCntSts = false;
+			bool blDrawSts = true;
 			double dX, dY, dXOld = 0, dYOld = 0;
 			float		fPointSize = 0;
 			int			iCnt;
@@ -3174,7 +3219,7 @@ namespace nsGarroTro
 					}
 					gGraphics.SetClip(m_ClipArea);
 					m_blEnabledClip	= true;
-					for (iCnt2 = iStart; iCnt2 <= iEnd; iCnt2++)
+					for (iCnt2 = iStart; iCnt2 <= iEnd && blDrawSts; iCnt2++)
 					{
 						dX			= m_aGraphPointData[iIndex].X[iCnt2];
 						dY			= m_aGraphPointData[iIndex].Y[iCnt2];
@@ -3211,17 +3256,18 @@ namespace nsGarroTro
 								blCntSts		= false;
 								dXOld			= m_aGraphPointData[iIndex].X[iCnt2-1];
 								dYOld			= m_aGraphPointData[iIndex].Y[iCnt2-1];
-								DrawLine(dX, dY, dXOld, dYOld, clPeriod3, m_aGraphPointData[iIndex].DataLineWidth, iIndex, gGraphics);
+								blDrawSts		= DrawLine(dX, dY, dXOld, dYOld, clPeriod3, m_aGraphPointData[iIndex].DataLineWidth, iIndex, gGraphics);
 							}
 						}
-						if ( fPointSize > 0 )
+						if ( fPointSize > 0 && blDrawSts )
 						{
-							DrawCircle(dX, dY, clPeriod3, fPointSize, iIndex, gGraphics);
+							blDrawSts		= DrawCircle(dX, dY, clPeriod3, fPointSize, iIndex, gGraphics);
 						}
 					}
 				}
 				gGraphics.ResetClip();
-				blRet			= true;
+				penFrame.Dispose();
+				blRet			= blDrawSts;
 			}
 			catch(Exception ex)
 			{
@@ -3572,6 +3618,7 @@ namespace nsGarroTro
 					}
 				}
 				gGraphics.ResetClip();
+				penFrame.Dispose();
 				blRet			= true;
 			}
 			catch(Exception ex)
@@ -3773,7 +3820,7 @@ namespace nsGarroTro
 			int		iGX, iGY;
 			double dGX = 0, dGY = 0;
 			
-			ConvertPicXY(dX,dY,ref dGX,ref dGY);
+			ConvertPicXY(dX,dY,ref dGX,ref dGY,iIndex);
 			iGX							= (int)dGX;
 			iGY							= (int)dGY;
 			return SearchDataNumber(iIndex, iGX, iGY, iCheckPixelLength);
@@ -3859,7 +3906,7 @@ namespace nsGarroTro
 				return;
 			}
 			dPX = 1.0*m_iRecWidth*(dX - dMinX)/dValX + m_iRecX;
-			dPY = 1.0*m_iRecHeight*(dMaxY - dY)/dValY + m_iGraphMerginY;
+			dPY = 1.0*m_iRecHeight*(dMaxY - dY)/dValY + m_iRecY;
 		}
 		//ConvertPicXY ( X軸もY軸も物理量　戻りfloat値)
 		public void ConvertPicXY(double dX, double dY, 
@@ -3902,7 +3949,7 @@ namespace nsGarroTro
 				return;
 			}
 			fPointX  =     (float)(1.0*m_iRecWidth*(dX - dMinX)/dValX + m_iRecX);
-			fPointY  =     (float)(1.0*m_iRecHeight*(dMaxY - dY)/dValY + m_iGraphMerginY);
+			fPointY  =     (float)(1.0*m_iRecHeight*(dMaxY - dY)/dValY + m_iRecY);
 			fPX = fPointX;
 			fPY = fPointY;
 		}
@@ -4016,7 +4063,7 @@ namespace nsGarroTro
 				return;
 			}
 			dX = (1.0*(dPX - m_iRecX)/m_iRecWidth) * dValX + dMinX;
-			dY = dMaxY - (1.0*(dPY - m_iGraphMerginY)/m_iRecHeight) * dValY;
+			dY = dMaxY - (1.0*(dPY - m_iRecY)/m_iRecHeight) * dValY;
 		}
 		//ConvertPicToXY( fPX,fPY, ref dX, ref dY)
 		public void ConvertPicToXY( float fPX, float fPY,
@@ -4056,7 +4103,7 @@ namespace nsGarroTro
 				return;
 			}
 			dX = (1.0*(fPX - m_iRecX)/m_iRecWidth) * dValX + dMinX;
-			dY = dMaxY - (1.0*(fPY - m_iGraphMerginY)/m_iRecHeight) * dValY;
+			dY = dMaxY - (1.0*(fPY - m_iRecY)/m_iRecHeight) * dValY;
 		}
 		#endregion
 		//////////////////////////////////////

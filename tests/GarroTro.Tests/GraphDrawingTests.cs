@@ -45,6 +45,8 @@ public class GraphDrawingTests
         Assert.True(TestCanvas.Is(bmp, TestCanvas.Pic(gr, 2, 3.5), Color.White));
         Assert.True(TestCanvas.Is(bmp, TestCanvas.Pic(gr, 6, 6), Color.White));
         Assert.True(TestCanvas.Is(bmp, new Point(pt3.X, pt3.Y - 3), Color.White));
+
+        Assert.True(gr.DrawData(0, (Control)null));                                   // no control: the graph's own Panel
     }
 
     [Fact]
@@ -66,6 +68,13 @@ public class GraphDrawingTests
         Assert.True(TestCanvas.Is(bmp, TestCanvas.Pic(gr, 50, 90, 1), Color.Blue));   // Y 90 of 100: pixel row 70
         Assert.Equal(70, TestCanvas.Pic(gr, 50, 90, 1).Y);
         Assert.Equal(0, TestCanvas.Count(bmp, new Rectangle(0, 0, TestCanvas.WIDTH, TestCanvas.HEIGHT), Color.Green));
+
+        gr.InitGraphPointData();                                                      // after a reset every new series is drawn
+        AddLine(gr, Color.Red, 1, 1, 9, 1);
+        AddLine(gr, Color.Red, 1, 1, 9, 1);
+        AddLine(gr, Color.Green, 1, 5, 9, 5);
+        bmp = TestCanvas.Draw(g => gr.DrawGraphAll(g));
+        Assert.True(TestCanvas.Is(bmp, TestCanvas.Pic(gr, 5, 5), Color.Green));
     }
 
     [Fact]

@@ -99,6 +99,7 @@ namespace nsGarroTro
             } 
 
 
+            Pen1.Dispose();
             return (blResult);
         }
 
@@ -149,6 +150,7 @@ namespace nsGarroTro
                 SetError("DrawLineDash:" + ex.Message);
             }
 
+            Pen1.Dispose();
             return (blResult);
         }
 
@@ -194,6 +196,7 @@ namespace nsGarroTro
             }
 
 
+            Pen1.Dispose();
             return (szError);
         }
 
@@ -235,6 +238,7 @@ namespace nsGarroTro
             }
 
 
+            Pen1.Dispose();
             return (szError);
         }
 

@@ -397,7 +397,7 @@ public int Add(double dPointX, double dPointY, bool blPrevLine)
                  m_iCount--;
 
                 // 起点を強制的に線を引かないようにする
-                 if (iIndex == 0)
+                 if (iIndex == 0 && m_iCount > 0)
                  {
                     m_ablPrevLine[0] = false;
                 }
