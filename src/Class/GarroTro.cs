@@ -2376,9 +2376,9 @@ namespace nsGarroTro
 				}
 				else
 				{
-					Pen renFrame = new Pen(clColor, fLineWidth);
-					gGraphics.DrawRectangle(renFrame, fX1, fY1, fX2 - fX1, fY2 - fY1);
-					renFrame.Dispose();
+					Pen penFrame = new Pen(clColor, fLineWidth);
+					gGraphics.DrawRectangle(penFrame, fX1, fY1, fX2 - fX1, fY2 - fY1);
+					penFrame.Dispose();
 				}
 				blRet = true;
 			}
@@ -4160,24 +4160,24 @@ namespace nsGarroTro
 		
 		private void Readme()
 		{
-			string szA = "誰かさんへのメッセージ";
-			string szB = "逆コンパイルなどをしてこのメッセージが見える人へ。";
-			string szC = "SDJプログラムは、難読化等をしていないため、中身が丸わかりです。";
-			string szD = "大したことをしていないので、参考にはならないとは思うのですが、変な改造をしないでください。";
-			string szE = "バグを見つけられた方は「対処方法を明示して」当方に連絡していただけると幸いです。";
+			string szTitle = "誰かさんへのメッセージ";
+			string szMessage1 = "逆コンパイルなどをしてこのメッセージが見える人へ。";
+			string szMessage2 = "SDJプログラムは、難読化等をしていないため、中身が丸わかりです。";
+			string szMessage3 = "大したことをしていないので、参考にはならないとは思うのですが、変な改造をしないでください。";
+			string szMessage4 = "バグを見つけられた方は「対処方法を明示して」当方に連絡していただけると幸いです。";
 			
-			if ( szA == szB)
+			if ( szTitle == szMessage1)
 			{
-				szA = "警告対策";
+				szTitle = "警告対策";
 			}
 
-			if ( szC == szD)
+			if ( szMessage2 == szMessage3)
 			{
-				szA = "警告対策";
+				szTitle = "警告対策";
 			}
-			if ( szA == szE)
+			if ( szTitle == szMessage4)
 			{
-				szA = "警告対策";
+				szTitle = "警告対策";
 			}
 		}
 	}

@@ -81,7 +81,7 @@ namespace nsGarroTro
                            )
         {
             bool blResult = false;
-            Pen Pen1 = new Pen(clLineColor, fWidth);
+            Pen penLine = new Pen(clLineColor, fWidth);
 
 
             ClearError();
@@ -89,7 +89,7 @@ namespace nsGarroTro
 
             try
             {
-                gGraphics.DrawLine(Pen1, fStartX, fStartY, fEndX, fEndY);
+                gGraphics.DrawLine(penLine, fStartX, fStartY, fEndX, fEndY);
                 blResult = true;
             }
             catch (Exception ex)
@@ -99,7 +99,7 @@ namespace nsGarroTro
             } 
 
 
-            Pen1.Dispose();
+            penLine.Dispose();
             return (blResult);
         }
 
@@ -132,15 +132,15 @@ namespace nsGarroTro
                                 , Graphics gGraphics)
         {
             bool blResult = false;
-            Pen Pen1 = new Pen(clLineColor, fWidth);
+            Pen penLine = new Pen(clLineColor, fWidth);
 
 
-            Pen1.DashStyle = DashStyle.DashDotDot;
+            penLine.DashStyle = DashStyle.DashDotDot;
 
             ClearError();
             try
             {
-                gGraphics.DrawLine(Pen1, fStartX, fStartY, fEndX, fEndY);
+                gGraphics.DrawLine(penLine, fStartX, fStartY, fEndX, fEndY);
                 blResult = true;
             }
             catch (Exception ex)
@@ -150,7 +150,7 @@ namespace nsGarroTro
                 SetError("DrawLineDash:" + ex.Message);
             }
 
-            Pen1.Dispose();
+            penLine.Dispose();
             return (blResult);
         }
 
@@ -183,12 +183,12 @@ namespace nsGarroTro
                                        )
         {
             string szError = "";
-            Pen Pen1 = new Pen(clLineColor, fWidth);
+            Pen penLine = new Pen(clLineColor, fWidth);
 
 
             try
             {
-                gGraphics.DrawLine(Pen1, fStartX, fStartY, fEndX, fEndY);
+                gGraphics.DrawLine(penLine, fStartX, fStartY, fEndX, fEndY);
             }
             catch (Exception ex)
             {
@@ -196,7 +196,7 @@ namespace nsGarroTro
             }
 
 
-            Pen1.Dispose();
+            penLine.Dispose();
             return (szError);
         }
 
@@ -223,14 +223,14 @@ namespace nsGarroTro
                                       , Graphics gGraphics)
         {
             string szError = "";
-            Pen Pen1 = new Pen(clLineColor, fWidth);
+            Pen penLine = new Pen(clLineColor, fWidth);
 
 
-            Pen1.DashStyle = DashStyle.DashDotDot;
+            penLine.DashStyle = DashStyle.DashDotDot;
 
             try
             {
-                gGraphics.DrawLine(Pen1, fStartX, fStartY, fEndX, fEndY);
+                gGraphics.DrawLine(penLine, fStartX, fStartY, fEndX, fEndY);
             }
             catch (Exception ex)
             {
@@ -238,7 +238,7 @@ namespace nsGarroTro
             }
 
 
-            Pen1.Dispose();
+            penLine.Dispose();
             return (szError);
         }
 
