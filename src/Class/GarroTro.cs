@@ -3455,7 +3455,7 @@ namespace nsGarroTro
 
 							//棒グラフの幅設定
 							//生データが基準 = 0
-							if ( m_aGraphPointData[iIndex].BarWidthBase == 0 )
+							if ( m_aGraphPointData[iIndex].BarWidthBase == eDRAWGRAPH_BARWIDTHBASE.CENTER )
 							{
 								//中央を基準にした描画の場合
 								if ( m_aGraphPointData[iIndex].BarDataWidth < 0 )			
@@ -3662,7 +3662,7 @@ namespace nsGarroTro
 					dYY			= m_AxisData.m_dMinY;
 					//棒グラフの幅設定
 					//生データが基準 = 0
-					if ( m_aGraphPointData[iIndex].BarWidthBase == 0 )
+					if ( m_aGraphPointData[iIndex].BarWidthBase == eDRAWGRAPH_BARWIDTHBASE.CENTER )
 					{
 						//中央を基準にした描画の場合
 						if ( m_aGraphPointData[iIndex].BarDataWidth < 0 )			

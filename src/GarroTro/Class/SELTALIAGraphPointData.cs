@@ -63,7 +63,7 @@ private eLINETYPE m_eLineType;
 /// <summary>
 /// データの線の太さ
 /// </summary>
-    private Single m_fDataLineWidth = 1;
+    private Single m_fDataLineWidth = GarroTro.DEFAULTDATALINEWIDTH;
 /// <summary>
 /// バーグラフの場合の棒グラフの太さ自動=0,他は指定=単位 
 /// </summary>
