@@ -745,11 +745,11 @@ namespace nsGarroTro
 					//ビューポートの高さからマージン両方を減算した値を幅とすることで
 					//領域を示す矩形の右下位置を求める
 					//少数は四捨五入して計算のずれを防ぐ
-					m_iRecHeight		= (int)SELTALIAMath.HasuSyori((double)gGraphics.VisibleClipBounds.Height - (double)(iGraphMerginY + iGraphMerginYUnder),0,SELTALIAMath.EHASUSYORI.SHISYA);
+					m_iRecHeight		= (int)SELTALIAMath.HasuSyori((double)gGraphics.VisibleClipBounds.Height - (iGraphMerginY + iGraphMerginYUnder),0,SELTALIAMath.EHASUSYORI.SHISYA);
 					//ビューポートの幅から左右マージンを減算した値を幅とすることで
 					//領域を示す矩形の右下位置を求める
 					//少数は四捨五入して計算のずれを防ぐ
-					m_iRecWidth			= (int)SELTALIAMath.HasuSyori((double)gGraphics.VisibleClipBounds.Width - (double)(iGraphMerginX + iGraphMerginXRight),0,SELTALIAMath.EHASUSYORI.SHISYA);
+					m_iRecWidth			= (int)SELTALIAMath.HasuSyori((double)gGraphics.VisibleClipBounds.Width - (iGraphMerginX + iGraphMerginXRight),0,SELTALIAMath.EHASUSYORI.SHISYA);
 					if ( m_iRecHeight < 0 || m_iRecWidth < 0 )
 					{
 						blRet = false;
@@ -2554,7 +2554,7 @@ namespace nsGarroTro
 					int		iMax = (int)SELTALIAMath.HasuSyori(dVal,0,SELTALIAMath.EHASUSYORI.KIRIAGE)-1;
 					if ( (float)dVal > 0 )
 					{
-						fVal = (float)m_iRecHeight/(float)dVal;
+						fVal = m_iRecHeight/(float)dVal;
 						fMin = m_iRecX;						//線を描く始点
 						fMax = m_iRecX+m_iRecWidth;			//線を描く終点
 						fStart = m_iRecHeight-fVal+m_iRecY;	//線を描く左終点１
@@ -2640,7 +2640,7 @@ namespace nsGarroTro
 					int		iMax = (int)SELTALIAMath.HasuSyori(dVal,0,SELTALIAMath.EHASUSYORI.KIRIAGE)-1;
 					if ( (float)dVal > 0 )
 					{
-						fVal = (float)m_iRecWidth/(float)dVal;
+						fVal = m_iRecWidth/(float)dVal;
 						fStart = m_iRecX+fVal;				//線を描く左始点
 						fEnd = fStart;						//線を描く左終点
 						fMin = m_iRecY;						//線を描く上始点
@@ -2765,7 +2765,7 @@ namespace nsGarroTro
 					iMax		= (int)SELTALIAMath.HasuSyori(dVal,0,SELTALIAMath.EHASUSYORI.KIRIAGE)-1;
 					if ( (float)dVal > 0 )
 					{
-						fVal	= (float)m_iRecWidth/(float)dVal;
+						fVal	= m_iRecWidth/(float)dVal;
 						fMin	= m_iRecX+fVal;//一番左を描画済みなので次点から
 						for (iCnt = 0; iCnt < iMax; iCnt ++ )
 						{
@@ -2904,7 +2904,7 @@ namespace nsGarroTro
 					iMax		= (int)SELTALIAMath.HasuSyori(dVal,0,SELTALIAMath.EHASUSYORI.KIRIAGE)-1;
 					if ( (float)dVal > 0 )
 					{
-						fVal	= (float)m_iRecHeight/(float)dVal;
+						fVal	= m_iRecHeight/(float)dVal;
 						fMin	= m_iRecHeight-fVal+m_iRecY;
 						for (iCnt = 0; iCnt < iMax; iCnt ++ )
 						{
@@ -3024,7 +3024,7 @@ namespace nsGarroTro
 					iMax		= (int)SELTALIAMath.HasuSyori(dVal,0,SELTALIAMath.EHASUSYORI.KIRIAGE)-1;
 					if ( (float)dVal > 0 )
 					{
-						fVal	= (float)m_iRecHeight/(float)dVal;
+						fVal	= m_iRecHeight/(float)dVal;
 						fMin	= m_iRecHeight-fVal+m_iRecY;
 						for (iCnt = 0; iCnt < iMax; iCnt ++ )
 						{
@@ -3852,7 +3852,7 @@ namespace nsGarroTro
 						iRet				= iCol;
 						break;
 					}
-					dLen					= Math.Sqrt((double)((iGX2-iGX)*(iGX2-iGX) + (iGY2-iGY)*(iGY2-iGY)));
+					dLen					= Math.Sqrt((iGX2-iGX)*(iGX2-iGX) + (iGY2-iGY)*(iGY2-iGY));
 					if (dLen < iCheckPixelLength)
 					{
 						iRet				= iCol;

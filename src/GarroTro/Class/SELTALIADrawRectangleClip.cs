@@ -132,8 +132,8 @@ namespace nsGarroTro
 
             try
             {
-                int iCheckArea1 = nsSELTALIAMath.SELTALIAMath.CheckRectangleArea((double)iX0 , (double)iY0 , (double)m_iClipX0 , (double)m_iClipY0 , (double)m_iClipX1 , (double)m_iClipY1 );
-                int iCheckArea2 = nsSELTALIAMath.SELTALIAMath.CheckRectangleArea((double)iX1 , (double)iY1 , (double)m_iClipX0 , (double)m_iClipY0 , (double)m_iClipX1 , (double)m_iClipY1 );
+                int iCheckArea1 = nsSELTALIAMath.SELTALIAMath.CheckRectangleArea(iX0 , iY0 , m_iClipX0 , m_iClipY0 , m_iClipX1 , m_iClipY1 );
+                int iCheckArea2 = nsSELTALIAMath.SELTALIAMath.CheckRectangleArea(iX1 , iY1 , m_iClipX0 , m_iClipY0 , m_iClipX1 , m_iClipY1 );
 
                 // 矩形の外に出る部分が無ければ、線分の端点そのまま
                 m_dCalcX0 = iX0;
