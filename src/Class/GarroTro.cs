@@ -564,9 +564,7 @@ namespace nsGarroTro
 		#region DrawGraphOne(グラフィックスでiIndexそのまま送る場合)
 		public bool DrawGraphOne( int iIndex, Graphics gGraphics)
 		{
-			bool blRet = false;
-			blRet = DrawGraphOne(iIndex, -1, gGraphics);
-			return blRet;
+			return DrawGraphOne(iIndex, -1, gGraphics);
 		}
 		#endregion
 		#region DrawGraphOne(キャンバスとサイズ指定)
@@ -1001,9 +999,7 @@ namespace nsGarroTro
 		}
 		public bool DrawLine( double dStartX, double dStartY, double dEndX, double dEndY, Color clLineColor, float fWidth, Graphics gGraphics)
 		{
-			bool blRet = true;
-			blRet = DrawLine(dStartX, dStartY, dEndX, dEndY, clLineColor, fWidth, -1, gGraphics);
-			return blRet;
+			return DrawLine(dStartX, dStartY, dEndX, dEndY, clLineColor, fWidth, -1, gGraphics);
 		}
 		#endregion
 
@@ -1049,13 +1045,11 @@ namespace nsGarroTro
 			int iIndex, 
 			Graphics gGraphics)
 		{
-			bool blRet	= false;
 			float fStartX = 0, fStartY = 0, fEndX = 0, fEndY = 0;
 
 			ConvertPicXY(dStartX, dStartY, ref fStartX, ref fStartY, iIndex);
 			ConvertPicXY(dEndX, dEndY, ref fEndX, ref fEndY, iIndex);
-			blRet = DrawLine( fStartX, fStartY, fEndX, fEndY, clLineColor, fWidth, gGraphics);
-			return blRet;
+			return DrawLine( fStartX, fStartY, fEndX, fEndY, clLineColor, fWidth, gGraphics);
 		}
 		#endregion
 		
@@ -1192,13 +1186,11 @@ namespace nsGarroTro
 			int iIndex, 
 			Graphics gGraphics)
 		{
-			bool blRet	= false;
 			float fStartX = 0, fStartY = 0, fEndX = 0, fEndY = 0;
 
 			ConvertPicXY(dStartX, dStartY, ref fStartX, ref fStartY, iIndex);
 			ConvertPicXY(dEndX, dEndY, ref fEndX, ref fEndY, iIndex);
-			blRet = DrawLineDash( fStartX, fStartY, fEndX, fEndY, clLineColor, fWidth, gGraphics);
-			return blRet;
+			return DrawLineDash( fStartX, fStartY, fEndX, fEndY, clLineColor, fWidth, gGraphics);
 		}
 		#endregion
 
@@ -3169,9 +3161,7 @@ namespace nsGarroTro
 		#region DrawDataLine(Graphics gGraphics)
 		public bool DrawDataLine( int iIndex, Graphics gGraphics)
 		{
-			bool blRet = false;
-			blRet = DrawDataLine(iIndex, -1, gGraphics);
-			return blRet;
+			return DrawDataLine(iIndex, -1, gGraphics);
 		}
 		#endregion
 		#region DrawDataLine(Graphics gGraphics)
@@ -3315,12 +3305,7 @@ namespace nsGarroTro
 		#region DrawDataBar(Graphics gGraphics)
 		public bool DrawDataBar( int iIndex, Graphics gGraphics)
 		{
-			bool blRet	= false;
-			int iEnd = 0;
-
-			iEnd = m_aGraphPointData[iIndex].Count;
-			blRet				= DrawDataBar( iIndex, 0, iEnd-1, gGraphics);
-			return blRet;
+			return DrawDataBar( iIndex, 0, m_aGraphPointData[iIndex].Count-1, gGraphics);
 		}
 		#endregion
 
@@ -3785,11 +3770,9 @@ namespace nsGarroTro
 		//値の範囲から近いデータを探す
 		public int SearchDataNumber( int iIndex, double dY)
 		{
-			int iRet = -1;
 			double dTemp = 0;
 
-			iRet = SearchDataNumber(iIndex, dY, ref dTemp);
-			return iRet;
+			return SearchDataNumber(iIndex, dY, ref dTemp);
 		}
 		public int SearchDataNumber( int iIndex, double dY, ref double dX)
 		{
@@ -3817,13 +3800,10 @@ namespace nsGarroTro
 		//チェック機能持ち
 		public int SearchDataNumber( int iIndex, double dX, double dY, int iCheckPixelLength)
 		{
-			int		iGX, iGY;
 			double dGX = 0, dGY = 0;
 			
 			ConvertPicXY(dX,dY,ref dGX,ref dGY,iIndex);
-			iGX							= (int)dGX;
-			iGY							= (int)dGY;
-			return SearchDataNumber(iIndex, iGX, iGY, iCheckPixelLength);
+			return SearchDataNumber(iIndex, (int)dGX, (int)dGY, iCheckPixelLength);
 		}
 		//チェック機能持ち
 		public int SearchDataNumber( int iIndex, int iGX, int iGY, int iCheckPixelLength)
@@ -3922,7 +3902,6 @@ namespace nsGarroTro
 
 			double dValX = 0, dValY= 0;
 			double dMinX = 0, dMaxX= 0, dMinY= 0, dMaxY= 0;
-			float fPointX, fPointY;
 
 
 			ClearError();
@@ -3948,10 +3927,8 @@ namespace nsGarroTro
 				fPY			= (float)(dMaxY-dY); 
 				return;
 			}
-			fPointX  =     (float)(1.0*m_iRecWidth*(dX - dMinX)/dValX + m_iRecX);
-			fPointY  =     (float)(1.0*m_iRecHeight*(dMaxY - dY)/dValY + m_iRecY);
-			fPX = fPointX;
-			fPY = fPointY;
+			fPX  =     (float)(1.0*m_iRecWidth*(dX - dMinX)/dValX + m_iRecX);
+			fPY  =     (float)(1.0*m_iRecHeight*(dMaxY - dY)/dValY + m_iRecY);
 		}
 		#endregion
 

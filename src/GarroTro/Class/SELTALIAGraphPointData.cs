@@ -324,11 +324,10 @@ public int Add(double dPointX, double dPointY, bool blPrevLine)
        ///<returns>追加したデータのインデックス(0始まり）</returns>
        public int Add(int iIndex, double dPointX, double dPointY)
        {
-           int iResult = iIndex;
            bool blLineTyp = true;
 
 
-          if (iResult == 0)
+          if (iIndex == 0)
           {
               blLineTyp = PREVLINE_NOTCONNECT;
           }
@@ -336,9 +335,7 @@ public int Add(double dPointX, double dPointY, bool blPrevLine)
           {
               blLineTyp = PREVLINE_CONNECT;
           }
-          iResult = Add(iIndex, dPointX, dPointY, blLineTyp);
-
-          return (iResult);
+          return (Add(iIndex, dPointX, dPointY, blLineTyp));
        }
 
        //  ＜指定position位置に点を挿入、もしくは最後に追加（挿入の場合は後がつながる）＞
