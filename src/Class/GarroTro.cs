@@ -887,12 +887,7 @@ namespace nsGarroTro
 		public void InitGraphPointData()
 		{
 			m_blNowDrawing = true;
-			ClearError();
-			m_aGraphPointData.Clear();
-			m_aGraphPointData.TrimExcess();
-			m_ablLineEnabled.Clear();
-			m_ablLineEnabled.TrimExcess();
-			m_iCount				= 0;					
+			ClearPoint();
 			m_blNowDrawing			= false;
 			//Garbage Collector  
 			GC.Collect();
